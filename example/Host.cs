@@ -77,12 +77,15 @@ public static class Host
         if (words is ["key", var axis, var text] && float.TryParse(text, out var value))
             Input.axes[axis] = value;
         else if (words is ["frames", var frames, var time] && int.TryParse(frames, out var count)
-            && float.TryParse(time, out Time.unscaledDeltaTime))
+            && float.TryParse(time, out var seconds))
+        {
+            Time.unscaledDeltaTime = seconds;
             for (int i = 0; i < count; i++)
             {
                 Send("Update");
                 Send("FixedUpdate");
             }
+        }
         else if (words is ["touch", var number] && int.TryParse(number, out var index)
             && crops.ElementAtOrDefault(index) is { gameObject.activeSelf: true } crop)
         {
