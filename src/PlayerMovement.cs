@@ -152,8 +152,8 @@ public class PlayerMovement : MonoBehaviour
 
     public void IncreaseScore()
     {
-        // Score equals the count of questions opened so far, not correct answers.
-        currentScore = currentQuestion;
+        // Counts correct answers.
+        currentScore++;
     }
 
     public void MainMenu()

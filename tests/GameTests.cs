@@ -65,7 +65,7 @@ public class GameTests
     [Fact]
     public void AnsweringScoresAndResumes()
     {
-        Assert.StartsWith("game (0, 0.2) | Tiempo Restante: 30 | Preguntas Contestadas: 2 | score 2", Play("click jugar;frames 1 0;touch 0;touch 1;touch 2;frames 2 1;click IncreaseScore;click IsNoLongerAsking;click Resume;key Vertical 1;frames 2 0"));
+        Assert.StartsWith("game (0, 0.2) | Tiempo Restante: 30 | Preguntas Contestadas: 2 | score 1", Play("click jugar;frames 1 0;touch 0;touch 1;touch 2;frames 2 1;click IncreaseScore;click IsNoLongerAsking;click Resume;key Vertical 1;frames 2 0"));
     }
 
     [Fact]
