@@ -66,7 +66,7 @@ public class PlayerMovement : MonoBehaviour
         if (currentQuestion < 0)
         {
             // Shows 0 before any crop is touched instead of the starting -1.
-            currentQuestionText.text = "Preguntas Contestadas: " + 0.ToString();
+            currentQuestionText.text = "Preguntas Contestadas: 0";
         }else
         {
             currentQuestionText.text = "Preguntas Contestadas: " + currentQuestion.ToString();
